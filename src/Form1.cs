@@ -763,8 +763,8 @@ namespace EkvUzel
 
 		private void connect_Click(object sender, System.EventArgs e)
 		{
-			// Without a registered ProgID, no driver is created and the timer is not started.
-			Type implClass = Type.GetTypeFromProgID("Elsaco.Driver.Epsnet.2");
+			// Finds the driver's class by name; where it can't be found, no driver is created and the timer is not started.
+			Type implClass = Type.GetType("EpsnetLib.EpsnetClass, EpsnetLib");
 			if (implClass != null) 
 			{
 				epsnet = (Epsnet)Activator.CreateInstance(implClass);
