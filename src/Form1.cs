@@ -763,7 +763,8 @@ namespace EkvUzel
 
 		private void connect_Click(object sender, System.EventArgs e)
 		{
-			// Finds the driver's class by name; where it can't be found, no driver is created and the timer is not started.
+			// Finds the driver's class by name; where it can't be found, no driver is created and the form
+			// is left as it was, so nothing can be written to a missing driver.
 			Type implClass = Type.GetType("EpsnetLib.EpsnetClass, EpsnetLib");
 			if (implClass != null) 
 			{
@@ -774,6 +775,7 @@ namespace EkvUzel
 				timer1.Interval = 1000;
 				timer1.Start();
 			}
+			else return;
 			// Locks the connection fields so the address and port cannot change after the driver
 			// is set up.
 			connect.Enabled = false;

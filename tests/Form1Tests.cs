@@ -144,17 +144,53 @@ namespace EkvUzel.Tests
 			Assert.AreEqual(new int[] { 0, 1 }, PairAt(84));
 		}
 
+		/// <summary>
+		/// Starts the program as its Main does and clicks connect with the mouse, so that the
+		/// exception comes through the message loop as it does from a user's click.
+		/// </summary>
 		[Test]
-		public void NonNumericAddressLeavesConnectionOpenToMend()
+		public void NonNumericAddressIsShownAndLeavesConnectionOpenToMend()
 		{
-			Find("address").Text = "x";
-			Assert.Throws<FormatException>(delegate { Click("connect"); });
-			Assert.IsTrue(Find("connect").Enabled);
-			Assert.IsTrue(Find("connection").Enabled);
-			Assert.IsTrue(Find("address").Enabled);
-			Find("address").Text = "1";
-			Click("connect");
-			Assert.IsFalse(Find("connect").Enabled);
+			form.Dispose();
+			int step = 0;
+			bool messageShown = false, openToMend = false, connectedAfterMend = false;
+			System.Windows.Forms.Timer steps = new System.Windows.Forms.Timer();
+			steps.Interval = 300;
+			steps.Tick += delegate
+			{
+				System.Windows.Forms.FormCollection open = System.Windows.Forms.Application.OpenForms;
+				if (step == 0)
+				{
+					form = (Form1)open[0];
+					Find("address").Text = "x";
+					// A press and release of the left button, posted as the windowing layer posts a user's.
+					System.Reflection.Assembly windowing = typeof(System.Windows.Forms.Form).Assembly;
+					Type message = windowing.GetType("System.Windows.Forms.Msg");
+					System.Reflection.MethodInfo post = windowing.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new Type[] { typeof(IntPtr), message, typeof(IntPtr), typeof(IntPtr) }, null);
+					post.Invoke(null, new object[] { Find("connect").Handle, Enum.ToObject(message, 0x201), (IntPtr)1, (IntPtr)0x50005 });
+					post.Invoke(null, new object[] { Find("connect").Handle, Enum.ToObject(message, 0x202), IntPtr.Zero, (IntPtr)0x50005 });
+				}
+				else if (step == 1)
+				{
+					messageShown = open.Count == 2;
+					open[open.Count - 1].Close();
+				}
+				else
+				{
+					steps.Stop();
+					openToMend = Find("connect").Enabled && Find("connection").Enabled && Find("address").Enabled;
+					Find("address").Text = "1";
+					Click("connect");
+					connectedAfterMend = !Find("connect").Enabled;
+					form.Close();
+				}
+				step++;
+			};
+			steps.Start();
+			typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+			Assert.IsTrue(messageShown);
+			Assert.IsTrue(openToMend);
+			Assert.IsTrue(connectedAfterMend);
 		}
 
 		[Test]
