@@ -28,8 +28,8 @@ namespace EkvUzel
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.RadioButton utlumOff;
 		private System.Windows.Forms.RadioButton utlumOn;
-		private System.Windows.Forms.TextBox textBox13;
-		private System.Windows.Forms.TextBox textBox14;
+		private System.Windows.Forms.TextBox cas;
+		private System.Windows.Forms.TextBox datum;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.PictureBox T1;
 		private System.Windows.Forms.Label label11;
@@ -111,8 +111,8 @@ namespace EkvUzel
 			this.utlumOff = new System.Windows.Forms.RadioButton();
 			this.utlumOn = new System.Windows.Forms.RadioButton();
 			this.label11 = new System.Windows.Forms.Label();
-			this.textBox13 = new System.Windows.Forms.TextBox();
-			this.textBox14 = new System.Windows.Forms.TextBox();
+			this.cas = new System.Windows.Forms.TextBox();
+			this.datum = new System.Windows.Forms.TextBox();
 			this.label7 = new System.Windows.Forms.Label();
 			this.label13 = new System.Windows.Forms.Label();
 			this.label14 = new System.Windows.Forms.Label();
@@ -393,21 +393,21 @@ namespace EkvUzel
 			this.label11.Text = "S1:";
 			this.label11.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// textBox13
+			// cas
 			// 
-			this.textBox13.Location = new System.Drawing.Point(454, 6);
-			this.textBox13.Name = "textBox13";
-			this.textBox13.ReadOnly = true;
-			this.textBox13.Size = new System.Drawing.Size(100, 20);
-			this.textBox13.TabIndex = 30;
+			this.cas.Location = new System.Drawing.Point(454, 6);
+			this.cas.Name = "cas";
+			this.cas.ReadOnly = true;
+			this.cas.Size = new System.Drawing.Size(100, 20);
+			this.cas.TabIndex = 30;
 			// 
-			// textBox14
+			// datum
 			// 
-			this.textBox14.Location = new System.Drawing.Point(454, 31);
-			this.textBox14.Name = "textBox14";
-			this.textBox14.ReadOnly = true;
-			this.textBox14.Size = new System.Drawing.Size(100, 20);
-			this.textBox14.TabIndex = 31;
+			this.datum.Location = new System.Drawing.Point(454, 31);
+			this.datum.Name = "datum";
+			this.datum.ReadOnly = true;
+			this.datum.Size = new System.Drawing.Size(100, 20);
+			this.datum.TabIndex = 31;
 			// 
 			// label7
 			// 
@@ -716,8 +716,8 @@ namespace EkvUzel
 			this.Controls.Add(this.label19);
 			this.Controls.Add(this.error);
 			this.Controls.Add(this.label15);
-			this.Controls.Add(this.textBox14);
-			this.Controls.Add(this.textBox13);
+			this.Controls.Add(this.datum);
+			this.Controls.Add(this.cas);
 			this.Controls.Add(this.groupBox2);
 			this.Controls.Add(this.groupBox1);
 			this.Controls.Add(this.connect);
@@ -840,7 +840,7 @@ namespace EkvUzel
 				F = BitConverter.ToSingle(Registers, 36);
 				I = Convert.ToInt16(F);
 				C += I.ToString("D2");
-				textBox13.Text = C;
+				cas.Text = C;
 				// The date float at 32 packs day.month the same way, for example 5.11 gives 5.11.
 				// The year is read from offset 40 and padded to four digits.
 				F = BitConverter.ToSingle(Registers, 32);
@@ -852,7 +852,7 @@ namespace EkvUzel
 				F = BitConverter.ToSingle(Registers, 40);
 				I = Convert.ToInt16(F);
 				C += I.ToString("D4");
-				textBox14.Text = C;
+				datum.Text = C;
 
 				// Area 0 from offset 0, 36 bytes: nine 4-byte slots. Only the low 16 bits of each
 				// slot are tested, and any nonzero value lights the lamp.

@@ -78,7 +78,7 @@ namespace EkvUzel.Tests
 		{
 			WriteArea(1, new float[] { -5.5f, 55f, 48.25f, 35f, 3f, 20f, 1.2f, 13.45f, 5.11f, 7f, 2026f });
 			Click("connect");
-			WaitForPoll("textBox14", "5.11.2026");
+			WaitForPoll("datum", "5.11.2026");
 			Assert.AreEqual("-5,50", Find("venkTeplota").Text);
 			Assert.AreEqual("55,00", Find("pozTUV").Text);
 			Assert.AreEqual("48,25", Find("TUV").Text);
@@ -86,7 +86,7 @@ namespace EkvUzel.Tests
 			Assert.AreEqual("3,00", Find("utlum").Text);
 			Assert.AreEqual("20,00", Find("posuv").Text);
 			Assert.AreEqual("1,20", Find("sklon").Text);
-			Assert.AreEqual("13:45:07", Find("textBox13").Text);
+			Assert.AreEqual("13:45:07", Find("cas").Text);
 			Assert.IsFalse(Find("connect").Enabled);
 			Assert.IsFalse(Find("connection").Enabled);
 			Assert.IsFalse(Find("address").Enabled);
@@ -97,7 +97,7 @@ namespace EkvUzel.Tests
 		{
 			WriteArea(0, new int[] { 1, 0, 7, 0, 1, 0, 1, 0, 1 });
 			Click("connect");
-			WaitForPoll("textBox13", "00:00:00");
+			WaitForPoll("cas", "00:00:00");
 			for (int i = 0; i < lamps.Length; i++)
 			{
 				System.Drawing.Bitmap lamp = (System.Drawing.Bitmap)((System.Windows.Forms.PictureBox)Find(lamps[i])).Image;
@@ -198,14 +198,14 @@ namespace EkvUzel.Tests
 		{
 			WriteArea(1, new float[] { -5.5f, 55f, 48.25f, 35f, 3f, 20f, 1.2f, 13.45f, 5.11f, 7f, 2026f });
 			Click("connect");
-			WaitForPoll("textBox13", "13:45:07");
+			WaitForPoll("cas", "13:45:07");
 			System.Drawing.Image[] shown = new System.Drawing.Image[lamps.Length];
 			for (int i = 0; i < lamps.Length; i++)
 				shown[i] = ((System.Windows.Forms.PictureBox)Find(lamps[i])).Image;
 			WriteArea(1, new float[] { -7f, 55f, 48.25f, 35f, 3f, 20f, 1.5f, 400f, 5.11f, 7f, 2026f });
 			WaitForPoll("venkTeplota", "-7,00");
 			Assert.AreEqual("1,50", Find("sklon").Text);
-			Assert.AreEqual("13:45:07", Find("textBox13").Text);
+			Assert.AreEqual("13:45:07", Find("cas").Text);
 			for (int i = 0; i < lamps.Length; i++)
 				Assert.AreSame(shown[i], ((System.Windows.Forms.PictureBox)Find(lamps[i])).Image, lamps[i]);
 		}
